@@ -1,0 +1,117 @@
+namespace AppStats.ConsoleApp.Uploader
+{
+    using global::AppStats.ConsoleApp.Uploader.AppStats.Services.CollectionService;
+    using System;
+    using System.IO;
+    using System.Net;
+
+    internal class Program
+    {
+        /// <summary>
+        /// Any exception from loading the instruction file or from a service call ends up here: it
+        /// is logged and the process exits normally, and uploads after the failing one are skipped.
+        /// </summary>
+        private static void Main(string[] args)
+        {
+            try
+            {
+                Tools.Log("RAISEUpdaterAsst.exe Started");
+
+                var _instructions = new Instructions(StateData.InstructionFilenamePath);
+                ProcessUploads(_instructions);
+
+                Tools.Log("RAISEUpdaterAsst.exe Ended Successfully");
+            }
+            catch (Exception exc)
+            {
+                // display naked error - not expected
+                Tools.Log(exc);
+                Tools.Log("RAISEUpdaterAsst.exe Ended In Error");
+            }
+        }
+
+        private static void ProcessUploads(Instructions instructions)
+        {
+            // have to set the proxy server and credentials or else the service call will fail
+            string proxy = StateData.Username;
+            // These are sent as the username and password arguments of every service call; they
+            // are not set on the web proxy.
+            string key = StateData.Password;
+
+            // One client, with one proxy setting, is shared by every upload in this run.
+            var collectorServ = GetCollectionService(instructions.AsstWebService, instructions.ProxyAccessType, instructions.ProxyServer);
+
+            FileInfo fileInfo;
+            byte[] content;
+            string srcFileUploadPath;
+            int uploadID = 0;
+            int filesize;
+            bool isUserInfo = false;
+            string appCode;
+            // A listed stats file that does not exist is skipped without a log entry.
+            foreach (var upload in instructions.Uploads)
+            {
+                srcFileUploadPath = upload.StatsLoc;
+                if (File.Exists(srcFileUploadPath))
+                {
+                    fileInfo = new FileInfo(srcFileUploadPath);
+                    content = File.ReadAllBytes(srcFileUploadPath);
+                    filesize = content.Length;
+                    appCode = fileInfo.Name;
+                    Tools.Log(string.Format("RecordFileData attempted for file: {0}", appCode));
+                    // A non-numeric or empty AppCode makes Convert.ToInt32 throw, which aborts
+                    // this and every later upload.
+                    collectorServ.RecordFileData(content, Convert.ToInt32(upload.AppCode), instructions.UserID,
+                        appCode, isUserInfo, proxy, key, out uploadID);
+                    // The server-reported size replaces the local count. The local file is deleted
+                    // only when both match, so a short upload keeps the file for the next run.
+                    filesize = collectorServ.ReadUploadSize(uploadID, proxy, key);
+                    Tools.Log(string.Format("RecordFileData succeeded for file: {0}", appCode));
+                    if (filesize == content.Length)
+                    {
+                        File.Delete(srcFileUploadPath);
+                    }
+                }
+            }
+
+            var updInfo = instructions.UpdaterInfo;
+            if (File.Exists(updInfo))
+            {
+                // Updater info is always sent with app id 0 and isUserInfo true.
+                appCode = "0";
+                content = File.ReadAllBytes(updInfo);
+                filesize = content.Length;
+                isUserInfo = true;
+                Tools.Log(string.Format("RecordFileData attempted for file: {0}", StateData.UpdaterInfoFilename));
+                collectorServ.RecordFileData(content, Convert.ToInt32(appCode), instructions.UserID,
+                    StateData.UpdaterInfoFilename, isUserInfo, proxy, key, out uploadID);
+                filesize = collectorServ.ReadUploadSize(uploadID, proxy, key);
+                Tools.Log(string.Format("RecordFileData succeeded for file: {0}", StateData.UpdaterInfoFilename));
+                // Shredding is requested with the upload id of the updater info file. This file is
+                // not deleted locally.
+                collectorServ.ShredUserData(uploadID, proxy, key);
+            }
+        }
+
+        private static CollectionService GetCollectionService(string asstWebService, string proxyAccessType, string proxyServer)
+        {
+            var collectorServ = new CollectionService();
+            collectorServ.Url = asstWebService;
+
+            // Any other value, including an empty one from a missing node, keeps the client's
+            // default proxy.
+            switch (proxyAccessType)
+            {
+                case ("AUTO"):
+                    collectorServ.Proxy = WebRequest.DefaultWebProxy;
+                    break;
+
+                case ("PROXY"):
+                    WebProxy proxyerv = new WebProxy(proxyServer);
+                    collectorServ.Proxy = proxyerv;
+                    break;
+            }
+            return collectorServ;
+        }
+    }
+}
