@@ -17,8 +17,8 @@ namespace AppStats.ConsoleApp.Uploader
             {
                 Tools.Log("RAISEUpdaterAsst.exe Started");
 
-                var _instructions = new Instructions(StateData.InstructionFilenamePath);
-                ProcessUploads(_instructions);
+                var instructions = new Instructions(StateData.InstructionFilenamePath);
+                ProcessUploads(instructions);
 
                 Tools.Log("RAISEUpdaterAsst.exe Ended Successfully");
             }
@@ -33,10 +33,10 @@ namespace AppStats.ConsoleApp.Uploader
         private static void ProcessUploads(Instructions instructions)
         {
             // have to set the proxy server and credentials or else the service call will fail
-            string proxy = StateData.Username;
+            string username = StateData.Username;
             // These are sent as the username and password arguments of every service call; they
             // are not set on the web proxy.
-            string key = StateData.Password;
+            string password = StateData.Password;
 
             // One client, with one proxy setting, is shared by every upload in this run.
             var collectorServ = GetCollectionService(instructions.AsstWebService, instructions.ProxyAccessType, instructions.ProxyServer);
@@ -62,10 +62,10 @@ namespace AppStats.ConsoleApp.Uploader
                     // A non-numeric or empty AppCode makes Convert.ToInt32 throw, which aborts
                     // this and every later upload.
                     collectorServ.RecordFileData(content, Convert.ToInt32(upload.AppCode), instructions.UserID,
-                        appCode, isUserInfo, proxy, key, out uploadID);
+                        appCode, isUserInfo, username, password, out uploadID);
                     // The server-reported size replaces the local count. The local file is deleted
                     // only when both match, so a short upload keeps the file for the next run.
-                    filesize = collectorServ.ReadUploadSize(uploadID, proxy, key);
+                    filesize = collectorServ.ReadUploadSize(uploadID, username, password);
                     Tools.Log(string.Format("RecordFileData succeeded for file: {0}", appCode));
                     if (filesize == content.Length)
                     {
@@ -84,12 +84,12 @@ namespace AppStats.ConsoleApp.Uploader
                 isUserInfo = true;
                 Tools.Log(string.Format("RecordFileData attempted for file: {0}", StateData.UpdaterInfoFilename));
                 collectorServ.RecordFileData(content, Convert.ToInt32(appCode), instructions.UserID,
-                    StateData.UpdaterInfoFilename, isUserInfo, proxy, key, out uploadID);
-                filesize = collectorServ.ReadUploadSize(uploadID, proxy, key);
+                    StateData.UpdaterInfoFilename, isUserInfo, username, password, out uploadID);
+                filesize = collectorServ.ReadUploadSize(uploadID, username, password);
                 Tools.Log(string.Format("RecordFileData succeeded for file: {0}", StateData.UpdaterInfoFilename));
                 // Shredding is requested with the upload id of the updater info file. This file is
                 // not deleted locally.
-                collectorServ.ShredUserData(uploadID, proxy, key);
+                collectorServ.ShredUserData(uploadID, username, password);
             }
         }
 
@@ -107,8 +107,7 @@ namespace AppStats.ConsoleApp.Uploader
                     break;
 
                 case ("PROXY"):
-                    WebProxy proxyerv = new WebProxy(proxyServer);
-                    collectorServ.Proxy = proxyerv;
+                    collectorServ.Proxy = new WebProxy(proxyServer);
                     break;
             }
             return collectorServ;
