@@ -47,7 +47,7 @@ namespace AppStats.ConsoleApp.Uploader
             int uploadID = 0;
             int filesize;
             bool isUserInfo = false;
-            string appCode;
+            string fileName;
             // A listed stats file that does not exist is skipped without a log entry.
             foreach (var upload in instructions.Uploads)
             {
@@ -57,16 +57,16 @@ namespace AppStats.ConsoleApp.Uploader
                     fileInfo = new FileInfo(srcFileUploadPath);
                     content = File.ReadAllBytes(srcFileUploadPath);
                     filesize = content.Length;
-                    appCode = fileInfo.Name;
-                    Tools.Log(string.Format("RecordFileData attempted for file: {0}", appCode));
+                    fileName = fileInfo.Name;
+                    Tools.Log(string.Format("RecordFileData attempted for file: {0}", fileName));
                     // A non-numeric or empty AppCode makes Convert.ToInt32 throw, which aborts
                     // this and every later upload.
                     collectorServ.RecordFileData(content, Convert.ToInt32(upload.AppCode), instructions.UserID,
-                        appCode, isUserInfo, username, password, out uploadID);
+                        fileName, isUserInfo, username, password, out uploadID);
                     // The server-reported size replaces the local count. The local file is deleted
                     // only when both match, so a short upload keeps the file for the next run.
                     filesize = collectorServ.ReadUploadSize(uploadID, username, password);
-                    Tools.Log(string.Format("RecordFileData succeeded for file: {0}", appCode));
+                    Tools.Log(string.Format("RecordFileData succeeded for file: {0}", fileName));
                     if (filesize == content.Length)
                     {
                         File.Delete(srcFileUploadPath);
@@ -78,12 +78,11 @@ namespace AppStats.ConsoleApp.Uploader
             if (File.Exists(updInfo))
             {
                 // Updater info is always sent with app id 0 and isUserInfo true.
-                appCode = "0";
                 content = File.ReadAllBytes(updInfo);
                 filesize = content.Length;
                 isUserInfo = true;
                 Tools.Log(string.Format("RecordFileData attempted for file: {0}", StateData.UpdaterInfoFilename));
-                collectorServ.RecordFileData(content, Convert.ToInt32(appCode), instructions.UserID,
+                collectorServ.RecordFileData(content, 0, instructions.UserID,
                     StateData.UpdaterInfoFilename, isUserInfo, username, password, out uploadID);
                 filesize = collectorServ.ReadUploadSize(uploadID, username, password);
                 Tools.Log(string.Format("RecordFileData succeeded for file: {0}", StateData.UpdaterInfoFilename));
