@@ -56,15 +56,14 @@ namespace AppStats.ConsoleApp.Uploader
                 {
                     fileInfo = new FileInfo(srcFileUploadPath);
                     content = File.ReadAllBytes(srcFileUploadPath);
-                    filesize = content.Length;
                     fileName = fileInfo.Name;
                     Tools.Log(string.Format("RecordFileData attempted for file: {0}", fileName));
                     // A non-numeric or empty AppCode makes Convert.ToInt32 throw, which aborts
                     // this and every later upload.
                     collectorServ.RecordFileData(content, Convert.ToInt32(upload.AppCode), instructions.UserID,
                         fileName, isUserInfo, username, password, out uploadID);
-                    // The server-reported size replaces the local count. The local file is deleted
-                    // only when both match, so a short upload keeps the file for the next run.
+                    // The local file is deleted only when the server-reported size matches its
+                    // length, so a short upload keeps the file for the next run.
                     filesize = collectorServ.ReadUploadSize(uploadID, username, password);
                     Tools.Log(string.Format("RecordFileData succeeded for file: {0}", fileName));
                     if (filesize == content.Length)
@@ -79,12 +78,11 @@ namespace AppStats.ConsoleApp.Uploader
             {
                 // Updater info is always sent with app id 0 and isUserInfo true.
                 content = File.ReadAllBytes(updInfo);
-                filesize = content.Length;
                 isUserInfo = true;
                 Tools.Log(string.Format("RecordFileData attempted for file: {0}", StateData.UpdaterInfoFilename));
                 collectorServ.RecordFileData(content, 0, instructions.UserID,
                     StateData.UpdaterInfoFilename, isUserInfo, username, password, out uploadID);
-                filesize = collectorServ.ReadUploadSize(uploadID, username, password);
+                collectorServ.ReadUploadSize(uploadID, username, password);
                 Tools.Log(string.Format("RecordFileData succeeded for file: {0}", StateData.UpdaterInfoFilename));
                 // Shredding is requested with the upload id of the updater info file. This file is
                 // not deleted locally.
