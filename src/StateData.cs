@@ -47,10 +47,8 @@ namespace AppStats.ConsoleApp.Uploader
             {
                 // No separator is added here, so the file name is joined directly to
                 // BaseDirectory.
-                string instructionFilenamePath = String.Format("{0}{1}", UpdaterPath,
+                return String.Format("{0}{1}", UpdaterPath,
                     ConfigurationManager.AppSettings["instructionFilename"]);
-
-                return instructionFilenamePath;
             }
         }
 
@@ -73,10 +71,8 @@ namespace AppStats.ConsoleApp.Uploader
             {
                 // A separator is added here even though UpdaterPath comes from the same
                 // BaseDirectory used by InstructionFilenamePath.
-                string logFilenamePath = string.Format("{0}\\{1}", UpdaterPath, 
+                return string.Format("{0}\\{1}", UpdaterPath, 
                     ConfigurationManager.AppSettings["logFilename"]);
-
-                return logFilenamePath;
             }
         }
     }

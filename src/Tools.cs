@@ -124,8 +124,7 @@ namespace AppStats.ConsoleApp.Uploader
 
         public static string AddSiteRev(string url)
         {
-            string ret = string.Format("{0}?sr={1}", url, SiteRev);
-            return ret;
+            return string.Format("{0}?sr={1}", url, SiteRev);
         }
 
         /// <summary>
